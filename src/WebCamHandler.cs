@@ -1,0 +1,82 @@
+using UnityEngine;
+
+public class WebCamHandler : MonoBehaviour {
+	public static WebCamHandler Instance;
+
+	private UITexture texture;
+	public bool iosFix;
+	
+	private WebCamTexture webcam;
+	private WebCamDevice[] devices;
+	private string deviceName;
+	private WebCamTexture wct;
+	private string resultString;
+	
+	
+	private bool update;
+	private Color32[] data;
+	private Quaternion baseRotation;
+	
+	//adjust web cam texture
+	public int requestWidth = 320;
+	public int requestHeight = 240;
+	
+	void Awake(){
+		Instance = this;
+		texture = GetComponent<UITexture>();
+		IOSFix();
+		SwitchOffIfWP8();
+	}
+
+	// Use this for initialization
+	private void Start () {
+		
+		Application.RequestUserAuthorization(UserAuthorization.WebCam);
+		if(Application.HasUserAuthorization(UserAuthorization.WebCam))
+		{
+			devices = WebCamTexture.devices;
+			deviceName = devices[0].name;
+			wct = new WebCamTexture(deviceName, requestWidth, requestHeight, 24);
+			texture.mainTexture = wct;
+			texture.material.mainTexture = wct;
+			baseRotation = transform.rotation;
+			wct.Play();
+			resultString = "no problems";
+		} else {
+			resultString = "no permission!";
+		}
+
+	}
+	
+	private void Update()
+	{
+
+	}
+	
+	public void StartWebCam(){
+		if(wct!=null && !wct.isPlaying){
+			wct.Play();
+		}
+	}
+	public void StopWebCam(){
+		if(wct!=null && wct.isPlaying){
+			wct.Stop();
+		}
+	}
+	void IOSFix(){
+		#if UNITY_IPHONE || UNITY_ANDROID
+		if(iosFix){
+			int pixel=30;  // add some pixel for ios fix
+			int widgetScreenHight = texture.width;
+			int widgetScreenWidth = texture.height;
+			transform.localScale = new Vector3(widgetScreenHight + 1, widgetScreenWidth + pixel,1);
+		}
+		#endif
+	}
+	
+	void SwitchOffIfWP8(){
+		#if UNITY_METRO
+		gameObject.SetActive(false);
+		#endif
+	}
+}
