@@ -69,8 +69,7 @@ namespace UnityEngine {
 			Engine.objects.Add(this);
 		}
 
-		internal override bool Gone { get { return destroyed || transform.parent != null && transform.parent.gameObject.Gone; } }
-		public bool activeInHierarchy { get { return !Gone && activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+		public bool activeInHierarchy { get { return !destroyed && activeSelf && (transform.parent is null || transform.parent.gameObject.activeInHierarchy); } }
 
 		public T AddComponent<T>() where T : Component, new(){
 			var c = new T { gameObject = this, name = name };
@@ -113,7 +112,7 @@ namespace UnityEngine {
 	public class Component : Object {
 		public GameObject gameObject;
 		internal bool awoken, started;
-		internal override bool Gone { get { return destroyed || gameObject.Gone; } }
+		internal override bool Gone { get { return destroyed || gameObject.destroyed; } }
 		public Transform transform { get { return gameObject.transform; } }
 
 		public T GetComponent<T>() where T : Component {
@@ -172,7 +171,7 @@ namespace UnityEngine {
 			Engine.scenes[level].build();
 			Engine.loading = false;
 			foreach(var o in Engine.objects.Skip(first).ToList()){
-				if(o.transform.parent == null && o.activeSelf) o.Propagate(true);
+				if(o.transform.parent is null && o.activeSelf) o.Propagate(true);
 			}
 		}
 
