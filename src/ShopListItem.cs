@@ -23,7 +23,7 @@ public class ShopListItem : MonoBehaviour {
 	}
 	void OnDisable(){
 	
-		sc.CloseLockUI();
+		if(sc!=null) sc.CloseLockUI();
 	}
 
 	void Start () {

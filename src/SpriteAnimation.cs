@@ -103,7 +103,7 @@ public class SpriteAnimation : MonoBehaviour
 		// Frames advance only while pressed, with two or more sprites.
 		if (mIsPressed && mSpriteNames.Count > 1 && framesPerSecond > 0f)
 		{
-			mDelta += RealTime.deltaTime;
+			mDelta += Time.deltaTime;
 			float rate = (1f / framesPerSecond);
 			
 			if (rate < mDelta)

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 public class WebCamHandler : MonoBehaviour {
 	public static WebCamHandler Instance;
@@ -29,10 +30,10 @@ public class WebCamHandler : MonoBehaviour {
 	}
 
 	// Use this for initialization
-	private void Start () {
+	private IEnumerator Start () {
 		
-		Application.RequestUserAuthorization(UserAuthorization.WebCam);
-		if(Application.HasUserAuthorization(UserAuthorization.WebCam))
+		yield return Application.RequestUserAuthorization(UserAuthorization.WebCam);
+		if(Application.HasUserAuthorization(UserAuthorization.WebCam) && WebCamTexture.devices.Length > 0)
 		{
 			devices = WebCamTexture.devices;
 			deviceName = devices[0].name;
@@ -43,7 +44,7 @@ public class WebCamHandler : MonoBehaviour {
 			wct.Play();
 			resultString = "no problems";
 		} else {
-			resultString = "no permission!";
+			resultString = "no permission or no camera!";
 		}
 
 	}
@@ -62,6 +63,9 @@ public class WebCamHandler : MonoBehaviour {
 		if(wct!=null && wct.isPlaying){
 			wct.Stop();
 		}
+	}
+	void OnDestroy(){
+		StopWebCam();
 	}
 	void IOSFix(){
 		#if UNITY_IPHONE || UNITY_ANDROID

@@ -9,12 +9,15 @@ using Xunit;
 public class JobTests {
 	readonly StringWriter output = new StringWriter();
 	readonly string prefs = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".prefs");
+	static readonly WebCamDevice[] cameras = WebCamTexture.devices;
 
 	public JobTests(){
 		Console.SetOut(output);
 		PlayerPrefs.path = prefs;
 		AudioListener.volume = 1;
 		Engine.quit = false;
+		Engine.permission = null;
+		WebCamTexture.devices = cameras;
 		NextRun();
 	}
 
@@ -39,7 +42,7 @@ public class JobTests {
 
 	[Fact]
 	public void SceneButtonsLoadTheirScenesAndStopTheWebcam(){
-		Do("Play OnClick", "LevelSelect LoadLevel", "Back OnClick");
+		Do("Play OnClick", "LevelSelect LoadLevel", "wait 0.02", "Back OnClick");
 		Assert.Contains("webcam stopped\nscene menu\n", output.ToString());
 		Assert.Equal(0, Application.loadedLevel);
 		Find<LoadLevel>("Play").levelName = "";
@@ -173,7 +176,7 @@ public class JobTests {
 
 	[Fact]
 	public void WebcamPlaysTheFirstCameraIntoTheTexture(){
-		Do("Play OnClick", "LevelSelect LoadLevel");
+		Do("Play OnClick", "LevelSelect LoadLevel", "wait 0.02");
 		var texture = Find<UITexture>("Camera");
 		var camera = Assert.IsType<WebCamTexture>(texture.mainTexture);
 		Assert.Same(camera, texture.material.mainTexture);
@@ -183,5 +186,10 @@ public class JobTests {
 		Assert.False(camera.isPlaying);
 		Do("Camera StartWebCam");
 		Assert.True(camera.isPlaying);
+		WebCamTexture.devices = new WebCamDevice[0];
+		NextRun();
+		Do("Play OnClick", "LevelSelect LoadLevel", "wait 0.02");
+		Assert.Null(Find<UITexture>("Camera").mainTexture);
+		Assert.DoesNotContain("error", output.ToString());
 	}
 }

@@ -36,7 +36,3 @@ public class UITexture : MonoBehaviour {
 	public Texture mainTexture;
 	public Material material = new Material();
 }
-
-public static class RealTime {
-	public static float deltaTime { get { return Engine.Step; } }
-}

@@ -1,6 +1,7 @@
 // Plain stand-in for Unity's engine (UnityEngine), not a rebuild: only what the game's scripts call,
 // so that they run without Unity. What a player would see or hear is printed, one line each.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -14,6 +15,9 @@ namespace UnityEngine {
 		public static (string name, Action build)[] scenes;
 		public static readonly List<GameObject> objects = new List<GameObject>();
 		public static bool loading, quit;
+		public static int frame;
+		// The player's answer to the camera prompt: none until asked, then yes from the next frame on.
+		public static AsyncOperation permission;
 
 		public static void Log(string line){
 			if(!loading) Console.WriteLine(line);
@@ -23,8 +27,10 @@ namespace UnityEngine {
 			for(int i = 0; i < Math.Round(seconds / Step); i++) Frame();
 		}
 
-		// Start where due, then FixedUpdate and Update, on components active at their turn.
+		// Start where due, then FixedUpdate and Update, on components active at their turn; then
+		// the coroutines whose wait is over.
 		public static void Frame(){
+			frame++;
 			objects.RemoveAll(o => o.Gone);
 			foreach(var message in new[]{ "Start", "FixedUpdate", "Update" }){
 				foreach(var c in objects.SelectMany(o => o.components).ToList()){
@@ -33,6 +39,9 @@ namespace UnityEngine {
 						c.Send(message, null);
 					}
 				}
+			}
+			foreach(var c in objects.SelectMany(o => o.components).Where(c => c.gameObject.activeInHierarchy).ToList()){
+				c.routines.RemoveAll(r => !(r.Current is AsyncOperation { isDone: false }) && !r.MoveNext());
 			}
 		}
 	}
@@ -49,7 +58,12 @@ namespace UnityEngine {
 		public static bool operator !=(Object a, Object b){ return !(a == b); }
 		public static implicit operator bool(Object o){ return o != null; }
 
-		public static void Destroy(Object obj){ obj.destroyed = true; }
+		public static void Destroy(Object obj){
+			obj.destroyed = true;
+			foreach(var c in obj is GameObject go ? go.components : new List<Component>{ obj as Component }){
+				if(c is { awoken: true }) c.Send("OnDestroy", null);
+			}
+		}
 
 		public static void DontDestroyOnLoad(Object target){
 			(target is Component c ? c.gameObject : (GameObject)target).kept = true;
@@ -112,6 +126,7 @@ namespace UnityEngine {
 	public class Component : Object {
 		public GameObject gameObject;
 		internal bool awoken, started;
+		internal readonly List<IEnumerator> routines = new List<IEnumerator>();
 		internal override bool Gone { get { return destroyed || gameObject.destroyed; } }
 		public Transform transform { get { return gameObject.transform; } }
 
@@ -127,12 +142,13 @@ namespace UnityEngine {
 			if(on || awoken) Send(on ? "OnEnable" : "OnDisable", null);
 		}
 
-		// Calls the named method whatever its access, the value turned into its parameter's type.
+		// Calls the named method whatever its access, the value turned into its parameter's type;
+		// a method that returns an IEnumerator runs on as a coroutine.
 		internal bool Send(string method, object value){
 			var m = GetType().GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static);
 			if(m == null) return false;
 			var p = m.GetParameters();
-			m.Invoke(m.IsStatic ? null : this, p.Length == 0 ? null : new[]{ Convert.ChangeType(value, p[0].ParameterType, CultureInfo.InvariantCulture) });
+			if(m.Invoke(m.IsStatic ? null : this, p.Length == 0 ? null : new[]{ Convert.ChangeType(value, p[0].ParameterType, CultureInfo.InvariantCulture) }) is IEnumerator routine && routine.MoveNext()) routines.Add(routine);
 			return true;
 		}
 	}
@@ -154,9 +170,14 @@ namespace UnityEngine {
 
 	public enum UserAuthorization { WebCam }
 
+	// What a coroutine waits for; done from the frame it names.
+	public class AsyncOperation {
+		internal int doneAt;
+		public bool isDone { get { return Engine.frame >= doneAt; } }
+	}
+
 	public static class Application {
 		public static int loadedLevel;
-		static bool authorized;
 
 		// Destroys what DontDestroyOnLoad did not keep, builds the scene, then wakes its objects.
 		public static void LoadLevel(string name){
@@ -181,8 +202,11 @@ namespace UnityEngine {
 		}
 
 		public static void OpenURL(string url){ Engine.Log("open " + url); }
-		public static void RequestUserAuthorization(UserAuthorization mode){ authorized = true; }
-		public static bool HasUserAuthorization(UserAuthorization mode){ return authorized; }
+		public static AsyncOperation RequestUserAuthorization(UserAuthorization mode){
+			return Engine.permission ??= new AsyncOperation { doneAt = Engine.frame + 1 };
+		}
+
+		public static bool HasUserAuthorization(UserAuthorization mode){ return Engine.permission is { isDone: true }; }
 	}
 
 	// Ints kept in a plain file, whose path the PLAYERPREFS setting gives, so they last between runs.
@@ -221,6 +245,10 @@ namespace UnityEngine {
 		public void PlayOneShot(AudioClip clip){ Engine.Log("sound " + clip.name); }
 	}
 
+	public static class Time {
+		public static float deltaTime { get { return Engine.Step; } }
+	}
+
 	public static class AudioListener {
 		public static float volume = 1;
 	}
@@ -229,9 +257,9 @@ namespace UnityEngine {
 		public string name;
 	}
 
-	// One stand-in camera; what it plays is only said.
+	// One stand-in camera, which a test may take away; what it plays is only said.
 	public class WebCamTexture : Texture {
-		public static WebCamDevice[] devices { get { return new[]{ new WebCamDevice { name = "camera" } }; } }
+		public static WebCamDevice[] devices = { new WebCamDevice { name = "camera" } };
 		public bool isPlaying { get; private set; }
 
 		public WebCamTexture(string deviceName, int requestedWidth, int requestedHeight, int requestedFPS){
