@@ -33,9 +33,9 @@ public class WebCamHandler : MonoBehaviour {
 	private IEnumerator Start () {
 		
 		yield return Application.RequestUserAuthorization(UserAuthorization.WebCam);
-		if(Application.HasUserAuthorization(UserAuthorization.WebCam) && WebCamTexture.devices.Length > 0)
+		devices = WebCamTexture.devices;
+		if(Application.HasUserAuthorization(UserAuthorization.WebCam) && devices.Length > 0)
 		{
-			devices = WebCamTexture.devices;
 			deviceName = devices[0].name;
 			wct = new WebCamTexture(deviceName, requestWidth, requestHeight, 24);
 			texture.mainTexture = wct;
