@@ -71,9 +71,9 @@ public class WebCamHandler : MonoBehaviour {
 		#if UNITY_IPHONE || UNITY_ANDROID
 		if(iosFix){
 			int pixel=30;  // add some pixel for ios fix
-			int widgetScreenHight = texture.width;
-			int widgetScreenWidth = texture.height;
-			transform.localScale = new Vector3(widgetScreenHight + 1, widgetScreenWidth + pixel,1);
+			int widgetScreenWidth = texture.width;
+			int widgetScreenHeight = texture.height;
+			transform.localScale = new Vector3(widgetScreenWidth + 1, widgetScreenHeight + pixel,1);
 		}
 		#endif
 	}
