@@ -18,7 +18,7 @@ public class SpriteAnimation : MonoBehaviour
 	protected float mDelta = 0f;
 	protected int mIndex = 0;
 
-	protected List<Sprite> mSpriteNames = new List<Sprite>(); 
+	protected List<Sprite> mSpriteList = new List<Sprite>(); 
 
 	public Sprite[] sprites;
 	public int framesPerSecond = 30;
@@ -34,7 +34,7 @@ public class SpriteAnimation : MonoBehaviour
 	void Start ()
 	{
 		RebuildSpriteList();
-		frames = mSpriteNames.Count;
+		frames = mSpriteList.Count;
 	}
 
 	void FixedUpdate(){
@@ -56,12 +56,12 @@ public class SpriteAnimation : MonoBehaviour
 	public void RebuildSpriteList ()
 	{
 		if(mSprite==null) mSprite = GetComponent<UI2DSprite>();
-		mSpriteNames.Clear();
+		mSpriteList.Clear();
 		
 		if (mSprite != null && sprites.Length>0)
 		{
 			foreach(var sprite in sprites){
-				mSpriteNames.Add(sprite);
+				mSpriteList.Add(sprite);
 			}
 		}
 	}
@@ -74,8 +74,8 @@ public class SpriteAnimation : MonoBehaviour
 	{
 		mIndex = 0;
 
-		if (mSprite != null && mSpriteNames.Count > 0)
-			mSprite.sprite2D = mSpriteNames[mIndex];
+		if (mSprite != null && mSpriteList.Count > 0)
+			mSprite.sprite2D = mSpriteList[mIndex];
 	}
 	public void Play(){
 		if(!mIsPressed){
@@ -101,7 +101,7 @@ public class SpriteAnimation : MonoBehaviour
 	public void PerformAction ()
 	{
 		// Frames advance only while pressed, with two or more sprites.
-		if (mIsPressed && mSpriteNames.Count > 1 && framesPerSecond > 0f)
+		if (mIsPressed && mSpriteList.Count > 1 && framesPerSecond > 0f)
 		{
 			mDelta += Time.deltaTime;
 			float rate = (1f / framesPerSecond);
@@ -110,16 +110,16 @@ public class SpriteAnimation : MonoBehaviour
 			{
 				// Keeps leftover time: at 30 fps rate is about 0.033s, so 0.05 leaves 0.017.
 				mDelta = (rate > 0f) ? mDelta - rate : 0f;
-				if (++mIndex >= mSpriteNames.Count)
+				if (++mIndex >= mSpriteList.Count)
 				{
 					if(loop){
 						Reset();
 					}else{
 						// Without loop, the last frame holds.
-						mIndex = mSpriteNames.Count-1;
+						mIndex = mSpriteList.Count-1;
 					}
 				}
-				mSprite.sprite2D = mSpriteNames[mIndex];
+				mSprite.sprite2D = mSpriteList[mIndex];
 			}
 		}
 	}
@@ -128,6 +128,6 @@ public class SpriteAnimation : MonoBehaviour
 		sprites = newSpriteList;
 		RebuildSpriteList();
 		// Throws if newSpriteList is empty or no UI2DSprite was found.
-		mSprite.sprite2D = mSpriteNames[0];
+		mSprite.sprite2D = mSpriteList[0];
 	}
 }
